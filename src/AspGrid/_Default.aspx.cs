@@ -1,0 +1,35 @@
+using SyncMVC.Models;
+using Syncfusion.JavaScript.Web;
+using Syncfusion.JavaScript.Models;
+using MVCSampleBrowser.Models;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace AspGrid
+{
+    public partial class _Default : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            IList<EditableOrder> dataSource = OrderRepository.GetAllRecords();
+            OrdersGrid.DataSource = dataSource;
+            OrdersGrid.DataBind();
+        }
+
+        protected void ClearButton_Click(object Sender, ButtonEventArgs e)
+        {
+            var grid = OrdersGrid;
+            foreach (dynamic row in (dynamic)grid.DataSource)
+            {
+                EditableOrder rec = (EditableOrder)row;
+                foreach (dynamic column in (dynamic)grid.Columns)
+                {
+                    Column col = (Column)column;
+                    var value = rec.GetType().GetProperty(col.Field).GetValue(rec, null);
+                    var head = col.HeaderText;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace AspGrid
+{
+    public partial class _Default
+    {
+        protected global::Syncfusion.JavaScript.Web.Button ButtonNormal;
+
+        protected global::Syncfusion.JavaScript.Web.Grid OrdersGrid;
+    }
+}
