@@ -12,7 +12,7 @@ namespace AspGrid
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            IList<EditableOrder> dataSource = OrderRepository.GetAllRecords();
+            IList<EditableOrder> dataSource = SyncMVC.Models.OrderRepository.GetAllRecords();
             OrdersGrid.DataSource = dataSource;
             OrdersGrid.DataBind();
         }

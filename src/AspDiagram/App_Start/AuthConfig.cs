@@ -1,5 +1,3 @@
-using Microsoft.AspNet.Membership.OpenAuth;
-
 namespace AspGrid
 {
 	internal static class AuthConfig

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web;
 using Syncfusion.JavaScript;
-using Syncfusion.JavaScript.DataSources;
 using Syncfusion.EJ.Export;
 using System.Collections;
 using Syncfusion.JavaScript.Models;
