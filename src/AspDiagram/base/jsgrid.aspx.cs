@@ -17,6 +17,7 @@ namespace AspGrid
     [global::System.Web.Script.Services.ScriptServiceAttribute]
     public class Exportsvc : global::System.Web.Services.WebService
     {
+        [global::System.Web.Services.WebMethodAttribute]
         public object GetData(DataManager value)
         {
             List<EditableOrder> DataSource = OrderDataTable.GetDataTable();
