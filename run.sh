@@ -24,6 +24,9 @@ cd "$ROOT"
 PGPASSWORD=aspgrid psql -q -h 127.0.0.1 -U aspgrid -d northwind -f src/App_Data/northwind.sql
 
 dotnet build src/AspGrid.csproj
+# a site left running by an earlier start is stopped first
+pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/src/" && sleep 1 || true
+pkill -f "nginx -c $RUN/nginx.conf" && sleep 1 || true
 mkdir -p $RUN
 cat > $RUN/nginx.conf <<CONF
 pid $RUN/nginx.pid;

@@ -16,7 +16,7 @@ namespace MVCSampleBrowser.Models {
 					 OrderDate = ord.OrderDate,
 					 CustomerID = ord.CustomerID,
 					 EmployeeID = Convert.ToInt32(ord.EmployeeID),
-					 Freight = Convert.ToInt32(ord.Freight),
+					 Freight = ord.Freight,
 					 ShipAddress = ord.ShipAddress,
 					 ShipCity = ord.ShipCity,
 					 ShipName = ord.ShipName,
