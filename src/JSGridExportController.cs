@@ -46,8 +46,8 @@ namespace AspGrid
                 if (PropInfo != null)
                 {
                     Type propertyType = PropInfo.PropertyType;
-                    string propertyName = serializer.Serialize(entry.Value);
-                    var value = serializer.Deserialize(propertyName, propertyType);
+                    string serializedValue = serializer.Serialize(entry.Value);
+                    var value = serializer.Deserialize(serializedValue, propertyType);
                     PropInfo.SetValue(GridModel, value, null);
                 }
             }
