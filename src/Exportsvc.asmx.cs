@@ -6,18 +6,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
+using System.Web.Services;
 
 
 namespace AspGrid
 {
 
-    [global::System.Web.Services.WebServiceBindingAttribute(ConformsTo = global::System.Web.Services.WsiProfiles.BasicProfile1_1)]
-	[global::System.Web.Services.WebServiceAttribute(Namespace = "http://tempuri.org/")]
-	[global::System.ComponentModel.ToolboxItemAttribute(false)]
-    [global::System.Web.Script.Services.ScriptServiceAttribute]
-    public class Exportsvc : global::System.Web.Services.WebService
+    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+	[WebService(Namespace = "http://tempuri.org/")]
+	[System.ComponentModel.ToolboxItem(false)]
+    [System.Web.Script.Services.ScriptService]
+    public class Exportsvc : WebService
     {
-        [global::System.Web.Services.WebMethodAttribute]
+        [WebMethod]
         public object GetData(DataManager value)
         {
             List<EditableOrder> DataSource = OrderDataTable.GetDataTable();
