@@ -27,8 +27,6 @@ namespace AspGrid.Model
 			dt.Rows.Add(new object[] { 104, 7,"ANATOR", 23.20 });
 			
 
-			var list = dt.Select().ToList();
-
 			List<EditableOrder> DataList = dt.AsEnumerable().Select(row => new EditableOrder
 			{
 				OrderID = Convert.ToInt32(row["OrderID"]),
