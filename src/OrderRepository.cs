@@ -45,7 +45,7 @@ namespace SyncMVC.Models
                 }
 
             }
-            return datasource as IList<MVCSampleBrowser.Models.EditableOrder>;
+            return datasource;
         }
 
         public static void Delete(int OrderID)

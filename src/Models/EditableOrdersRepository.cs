@@ -12,7 +12,7 @@ namespace MVCSampleBrowser.Models {
 				HttpContext.Current.Session["Orders"] = EditableOrdersView = (from ord in (new NORTHWNDEntities()).Orders.Take(200)
 																			  select
 				 new EditableOrder {
-					 OrderID = Convert.ToInt32(ord.OrderID),
+					 OrderID = ord.OrderID,
 					 OrderDate = ord.OrderDate,
 					 CustomerID = ord.CustomerID,
 					 EmployeeID = Convert.ToInt32(ord.EmployeeID),
@@ -35,7 +35,7 @@ namespace MVCSampleBrowser.Models {
 
 		public static void Add(List<EditableOrder> order) {
 			foreach (var o in order)
-				GetAllRecords().Insert(0, o as EditableOrder);
+				GetAllRecords().Insert(0, o);
 		}
 
 		public static void Delete(List<EditableOrder> order) {
