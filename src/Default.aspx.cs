@@ -19,13 +19,10 @@ namespace AspGrid
 
         protected void ClearButton_Click(object Sender, ButtonEventArgs e)
         {
-            var grid = OrdersGrid;
-            foreach (dynamic row in (dynamic)grid.DataSource)
+            foreach (EditableOrder rec in (IEnumerable)OrdersGrid.DataSource)
             {
-                EditableOrder rec = (EditableOrder)row;
-                foreach (dynamic column in (dynamic)grid.Columns)
+                foreach (Column col in OrdersGrid.Columns)
                 {
-                    Column col = (Column)column;
                     var value = rec.GetType().GetProperty(col.Field).GetValue(rec, null);
                     var head = col.HeaderText;
                 }
